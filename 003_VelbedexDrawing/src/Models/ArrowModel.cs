@@ -1,0 +1,236 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.DirectX;
+using Microsoft.DirectX.Direct3D;
+
+namespace Velbedex.Drawing.Models
+{
+	/// <summary>
+	/// Arrow mesh whose whole draw uses one material, set through Material before drawing.
+	/// </summary>
+	public class ArrowModel : XFileModel
+	{
+		private Material material;
+
+		public ArrowModel(Device device)
+			: base(device)
+		{
+		}
+
+		protected override string GetResourceName()
+		{
+			return "Velbedex.Drawing.Resources.Arrow2.x";
+		}
+
+		public Material Material
+		{
+			get
+			{
+				return material;
+			}
+			set
+			{
+				material = value;
+			}
+		}
+
+		public static Material BlueMaterial
+		{
+			get
+			{
+				// ColorValue takes floats that usually lie in 0 to 1, so these integer channels
+				// sit far above that range and the alpha is 128.
+				int value1 = 32;
+				int value2 = 64;
+				int value3 = 192;
+				int value4 = 128;
+
+				return new Material()
+				{
+					AmbientColor = new ColorValue(value1, value2, value3, value4),
+					DiffuseColor = new ColorValue(value1, value2, value3, value4),
+					SpecularColor = new ColorValue(value1, value2, value3, value4),
+					EmissiveColor = new ColorValue(value1, value2, value3, value4),
+				};
+			}
+		}
+
+		public static Material RedMaterial
+		{
+			get
+			{
+				int value1 = 192;
+				int value2 = 32;
+				int value3 = 64;
+				int value4 = 128;
+
+				return new Material()
+				{
+					AmbientColor = new ColorValue(value1, value2, value3, value4),
+					DiffuseColor = new ColorValue(value1, value2, value3, value4),
+					SpecularColor = new ColorValue(value1, value2, value3, value4),
+					EmissiveColor = new ColorValue(value1, value2, value3, value4),
+				};
+			}
+		}
+
+		/// <summary>
+		/// Every subset gets the same material whatever the index, so a null-free Material must be
+		/// set before Draw.
+		/// </summary>
+		protected override Material GetMaterial(int index)
+		{
+			return material;
+		}
+
+		/// <summary>
+		/// Orients the arrow to lie on face "from" and point toward face "to"; an adjacent pair not
+		/// listed, or to equal to from, throws.
+		/// </summary>
+		public void Draw(Matrix matrix, Velbedex.Data.Face from, Velbedex.Data.Face to)
+		{
+			// mtxFrom turns the arrow from its Front pose onto the clicked face, then mtxTo spins
+			// it within that face.
+			Matrix mtxFrom = Matrix.Identity;
+			Matrix mtxTo = Matrix.Identity;
+
+			switch (from)
+			{
+				case Velbedex.Data.Face.Front:
+					mtxFrom = Matrix.Identity;
+					switch (to)
+					{
+						case Velbedex.Data.Face.Top:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Right:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Bottom:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Left:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				case Velbedex.Data.Face.Rear:
+					// Rear reuses the Front spins after a half turn about Y, so each to-face keeps
+					// the same Z angle as on Front.
+					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(180));
+					switch (to)
+					{
+						case Velbedex.Data.Face.Top:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Right:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Bottom:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Left:
+							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				case Velbedex.Data.Face.Top:
+					// For Top the zero spin points at Rear; Left, Front and Right follow at +90,
+					// 180 and -90 degrees about Y.
+					mtxFrom = Matrix.RotationX(Geometry.DegreeToRadian(90));
+					switch (to)
+					{
+						case Velbedex.Data.Face.Rear:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Left:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Front:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Right:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				case Velbedex.Data.Face.Bottom:
+					// For Bottom the zero spin points at Front instead, since the -90 X turn flips
+					// which edge the arrow points to.
+					mtxFrom = Matrix.RotationX(Geometry.DegreeToRadian(-90));
+					switch (to)
+					{
+						case Velbedex.Data.Face.Front:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Right:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Rear:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Left:
+							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				case Velbedex.Data.Face.Right:
+					// Right and Left share one table, each with zero spin pointing to Top and
+					// quarter turns about X.
+					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(90));
+					switch (to)
+					{
+						case Velbedex.Data.Face.Top:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Rear:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Bottom:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Front:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				case Velbedex.Data.Face.Left:
+					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(-90));
+					switch (to)
+					{
+						case Velbedex.Data.Face.Top:
+							mtxTo = Matrix.Identity;
+							break;
+						case Velbedex.Data.Face.Rear:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(90));
+							break;
+						case Velbedex.Data.Face.Bottom:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(180));
+							break;
+						case Velbedex.Data.Face.Front:
+							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(-90));
+							break;
+						default:
+							throw new NotImplementedException();
+					}
+					break;
+				default:
+					throw new NotImplementedException();
+			}
+
+			// Direct3D row vectors apply left to right: spin within the face, then the face turn,
+			// then the caller's matrix.
+			base.Draw(mtxFrom * mtxTo * matrix);
+		}
+	}
+}
