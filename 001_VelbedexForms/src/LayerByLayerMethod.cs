@@ -78,6 +78,23 @@ namespace Velbedex.Forms {
 					return null;
 				}
 
+				// The cross is built on the top layer, so a White center on a side is first
+				// brought to the top with one whole-cube quarter turn.
+				CubicIndex center = cube.Find(Cube.Parts.Center, Seal.White)[0];
+				if(center.Y == 1) {
+					List<Rotation> r = new List<Rotation>();
+					if(center.Z == 2) {
+						r.Add(new Rotation(Axis.X, Twist.Up, Layers.All));
+					} else if(center.Z == 0) {
+						r.Add(new Rotation(Axis.X, Twist.Base, Layers.All));
+					} else if(center.X == 2) {
+						r.Add(new Rotation(Axis.Z, Twist.Base, Layers.All));
+					} else {
+						r.Add(new Rotation(Axis.Z, Twist.Up, Layers.All));
+					}
+					return r.ToArray();
+				}
+
 				Cube.Parts parts = Cube.Parts.Edge;
 				CubicIndex[] index;
 				
@@ -92,10 +109,10 @@ namespace Velbedex.Forms {
 				// layer (Y == 0) to be brought back up.
 				if(m.Y == 2) {
 					if(m.Z == 2) {
-						// West holds the sticker facing the top layer. If that sticker is not
+						// Up holds the sticker facing the top layer. If that sticker is not
 						// White, the edge sits in place but flipped, and the six moves below
 						// re-insert it the other way round.
-						if(cube[m][Face.West] != Seal.White) {
+						if(cube[m][Face.Up] != Seal.White) {
 							List<Rotation> r = new List<Rotation>();
 							r.Add(new Rotation(Axis.X, Twist.Base, Layers.Center));
 							r.Add(new Rotation(Axis.Y, Twist.Half, Layers.West));
@@ -160,7 +177,7 @@ namespace Velbedex.Forms {
 				m = index[0];
 				if(m.Y == 2) {
 					if(m.X == 2) {
-						if(cube[m][Face.West] != Seal.White) {
+						if(cube[m][Face.Up] != Seal.White) {
 							List<Rotation> r = new List<Rotation>();
 							r.Add(new Rotation(Axis.Z, Twist.Up, Layers.Center));
 							r.Add(new Rotation(Axis.Y, Twist.Half, Layers.West));
@@ -228,7 +245,7 @@ namespace Velbedex.Forms {
 				m = index[0];
 				if(m.Y == 2) {
 					if(m.Z == 0) {
-						if(cube[m][Face.West] != Seal.White) {
+						if(cube[m][Face.Up] != Seal.White) {
 							List<Rotation> r = new List<Rotation>();
 							r.Add(new Rotation(Axis.X, Twist.Up, Layers.Center));
 							r.Add(new Rotation(Axis.Y, Twist.Half, Layers.West));
@@ -286,7 +303,7 @@ namespace Velbedex.Forms {
 				m = index[0];
 				if(m.Y == 2) {
 					if(m.X == 0) {
-						if(cube[m][Face.West] != Seal.White) {
+						if(cube[m][Face.Up] != Seal.White) {
 							List<Rotation> r = new List<Rotation>();
 							r.Add(new Rotation(Axis.Z, Twist.Base, Layers.Center));
 							r.Add(new Rotation(Axis.Y, Twist.Half, Layers.West));
@@ -359,32 +376,32 @@ namespace Velbedex.Forms {
 			}
 
 			/// <summary>
-			/// The cross counts as done when all four top edges match the top center on their West
+			/// The cross counts as done when all four top edges match the top center on their Up
 			/// sticker and their side colors follow the same cyclic order as the middle-layer
 			/// centers. They only need to follow that order, not match each center. Example: if the
-			/// Up-side edge color is colors[2], the North, Down and South edges must be colors[3],
+			/// Front-side edge color is colors[2], the Right, Back and Left edges must be colors[3],
 			/// colors[0] and colors[1].
 			/// </summary>
 			public static bool Check(Cube cube) {
-				Seal face = cube[1, 2, 1][Face.West];
-				// The four side centers are listed in cyclic order Up, North, Down, South. The
+				Seal face = cube[1, 2, 1][Face.Up];
+				// The four side centers are listed in cyclic order Front, Right, Back, Left. The
 				// wrap-around checks below depend on this order.
 				Seal[] colors = new Seal[] {
-					cube[1, 1, 2][Face.Up]
-					, cube[2, 1, 1][Face.North]
-					, cube[1, 1, 0][Face.Down]
-					, cube[0, 1, 1][Face.South]
+					cube[1, 1, 2][Face.Front]
+					, cube[2, 1, 1][Face.Right]
+					, cube[1, 1, 0][Face.Back]
+					, cube[0, 1, 1][Face.Left]
 				};
 
-				if(cube[1, 2, 2][Face.West] != face) return false;
-				if(cube[2, 2, 1][Face.West] != face) return false;
-				if(cube[1, 2, 0][Face.West] != face) return false;
-				if(cube[0, 2, 1][Face.West] != face) return false;
+				if(cube[1, 2, 2][Face.Up] != face) return false;
+				if(cube[2, 2, 1][Face.Up] != face) return false;
+				if(cube[1, 2, 0][Face.Up] != face) return false;
+				if(cube[0, 2, 1][Face.Up] != face) return false;
 
-				Seal ue = cube[1, 2, 2][Face.Up];
-				Seal tima = cube[2, 2, 1][Face.North];
-				Seal sita = cube[1, 2, 0][Face.Down];
-				Seal minami = cube[0, 2, 1][Face.South];
+				Seal ue = cube[1, 2, 2][Face.Front];
+				Seal tima = cube[2, 2, 1][Face.Right];
+				Seal sita = cube[1, 2, 0][Face.Back];
+				Seal minami = cube[0, 2, 1][Face.Left];
 
 				// If a color is not among the centers, IndexOf gives -1 and the increment makes p
 				// 0.
@@ -404,7 +421,7 @@ namespace Velbedex.Forms {
 
 		#region C2
 		/// <summary>
-		/// Checks that the cross now lies on the bottom layer (Y == 0, read through the East
+		/// Checks that the cross now lies on the bottom layer (Y == 0, read through the Down
 		/// sticker). If it does not, the cube is flipped. If it does, the middle Y layer is turned
 		/// until the center under the Z == 2 edge matches that edge.
 		/// </summary>
@@ -419,7 +436,7 @@ namespace Velbedex.Forms {
 				}
 
 				// 十字が成立している。
-				Seal target = cube[1, 0, 2][Face.Up];
+				Seal target = cube[1, 0, 2][Face.Front];
 
 				Cube.Parts parts = Cube.Parts.Center;
 				CubicIndex m = cube.Find(parts, target)[0];
@@ -437,28 +454,28 @@ namespace Velbedex.Forms {
 			}
 
 			/// <summary>
-			/// Works the same way as Cross.Check, but on the bottom layer. The East sticker is the
+			/// Works the same way as Cross.Check, but on the bottom layer. The Down sticker is the
 			/// one facing down there.
 			/// </summary>
 			public static bool Check(Cube cube) {
-				Seal down = cube[1, 0, 1][Face.East];
+				Seal down = cube[1, 0, 1][Face.Down];
 				Seal[] colors = new Seal[] {
-					cube[1, 1, 2][Face.Up]
-					, cube[2, 1, 1][Face.North]
-					, cube[1, 1, 0][Face.Down]
-					, cube[0, 1, 1][Face.South]
+					cube[1, 1, 2][Face.Front]
+					, cube[2, 1, 1][Face.Right]
+					, cube[1, 1, 0][Face.Back]
+					, cube[0, 1, 1][Face.Left]
 				};
 				// 十字を確認
-				if(cube[1, 0, 2][Face.East] != down) return false;
-				if(cube[2, 0, 1][Face.East] != down) return false;
-				if(cube[1, 0, 0][Face.East] != down) return false;
-				if(cube[0, 0, 1][Face.East] != down) return false;
+				if(cube[1, 0, 2][Face.Down] != down) return false;
+				if(cube[2, 0, 1][Face.Down] != down) return false;
+				if(cube[1, 0, 0][Face.Down] != down) return false;
+				if(cube[0, 0, 1][Face.Down] != down) return false;
 
 				// 十字が成立して前提とする。
-				Seal ue = cube[1, 0, 2][Face.Up];
-				Seal tima = cube[2, 0, 1][Face.North];
-				Seal sita = cube[1, 0, 0][Face.Down];
-				Seal minami = cube[0, 0, 1][Face.South];
+				Seal ue = cube[1, 0, 2][Face.Front];
+				Seal tima = cube[2, 0, 1][Face.Right];
+				Seal sita = cube[1, 0, 0][Face.Back];
+				Seal minami = cube[0, 0, 1][Face.Left];
 
 				int p = Array.IndexOf(colors, ue);
 				if(++p >= 4) p = 0;
@@ -506,12 +523,10 @@ namespace Velbedex.Forms {
 				// front and right are read from the current centers at Z == 2 and X == 2, so they
 				// change after each whole-cube turn.
 				Seal down = Seal.White;
-				Seal front = cube[1, 1, 2][Face.Up];
-				Seal right = cube[2, 1, 1][Face.North];
+				Seal front = cube[1, 1, 2][Face.Front];
+				Seal right = cube[2, 1, 1][Face.Right];
 
 				// The first Fit test that matches decides the algorithm, so this order matters.
-				// Several pairs share the same test, for example FitI1 with FitK1 and FitJ1 with
-				// FitL1, and the earlier entry always wins.
 				if(LayerByLayerMethod.F2L.FitA0(cube, down, front, right)) {
 					return LayerByLayerMethod.F2L.GetA0();
 				}else if(LayerByLayerMethod.F2L.FitA1(cube, down, front, right)) {
@@ -605,44 +620,44 @@ namespace Velbedex.Forms {
 			/// side face match their centers. The middle index of the bottom loop is used as Z.
 			/// </summary>
 			public static bool Check(Cube cube) {
-				Seal face = cube[1, 0, 1][Face.East];
+				Seal face = cube[1, 0, 1][Face.Down];
 				for(int x = 0; x < cube.Size; x++) {
 					for(int y = 0; y < cube.Size; y++) {
-						if(cube[x, 0, y][Face.East] != face) {
+						if(cube[x, 0, y][Face.Down] != face) {
 							return false;
 						}
 					}
 				}
-				Seal face2 = cube[1, 1, 2][Face.Up];
+				Seal face2 = cube[1, 1, 2][Face.Front];
 				for(int x = 0; x < cube.Size; x++) {
 					// y stops at Size - 1, so the top row of each side is not checked. On a 3×3
 					// that means rows 0 and 1.
 					for(int y = 0; y < (cube.Size-1); y++) {
-						if(cube[x, y, 2][Face.Up] != face2) {
+						if(cube[x, y, 2][Face.Front] != face2) {
 							return false;
 						}
 					}
 				}
-				Seal face3 = cube[2, 1, 1][Face.North];
+				Seal face3 = cube[2, 1, 1][Face.Right];
 				for(int y = 0; y < (cube.Size - 1); y++) {
 					for(int z = 0; z < cube.Size; z++) {
-						if(cube[2, y, z][Face.North] != face3) {
+						if(cube[2, y, z][Face.Right] != face3) {
 							return false;
 						}
 					}
 				}
-				Seal face4 = cube[1, 1, 0][Face.Down];
+				Seal face4 = cube[1, 1, 0][Face.Back];
 				for(int x = 0; x < cube.Size; x++) {
 					for(int y = 0; y < (cube.Size - 1); y++) {
-						if(cube[x, y, 0][Face.Down] != face4) {
+						if(cube[x, y, 0][Face.Back] != face4) {
 							return false;
 						}
 					}
 				}
-				Seal face5 = cube[0, 1, 1][Face.South];
+				Seal face5 = cube[0, 1, 1][Face.Left];
 				for(int y = 0; y < (cube.Size - 1); y++) {
 					for(int z = 0; z < cube.Size; z++) {
-						if(cube[0, y, z][Face.South] != face5) {
+						if(cube[0, y, z][Face.Left] != face5) {
 							return false;
 						}
 					}
@@ -679,7 +694,7 @@ namespace Velbedex.Forms {
 							List<Rotation> r = new List<Rotation>();
 							r.Add(new Rotation(Axis.X, Twist.Base, Layers.West));
 							r.Add(new Rotation(Axis.Y, Twist.Base, Layers.East));
-							r.Add(new Rotation(Axis.Y, Twist.Up, Layers.West));
+							r.Add(new Rotation(Axis.X, Twist.Up, Layers.West));
 							return r.ToArray();
 						}
 						if(m2.Z == 0 && m2.X == 2) {
@@ -689,6 +704,11 @@ namespace Velbedex.Forms {
 							r.Add(new Rotation(Axis.Z, Twist.Up, Layers.West));
 							return r.ToArray();
 						}
+					}
+					// An edge waiting on the top layer at a place no Fit names is brought round
+					// by one turn of the top layer.
+					if(m2.Y == 2) {
+						return new Rotation[] { new Rotation(Axis.Y, Twist.Base, Layers.East) };
 					}
 				} else {
 					// The corner sits in another bottom slot. Three moves lift it to the top layer
@@ -744,10 +764,10 @@ namespace Velbedex.Forms {
 			public static bool FitA0(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -756,10 +776,10 @@ namespace Velbedex.Forms {
 			public static bool FitA1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -768,10 +788,10 @@ namespace Velbedex.Forms {
 			public static bool FitA2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.North] == right) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Right] == right) {
 						return true;
 					}
 				}
@@ -820,10 +840,10 @@ namespace Velbedex.Forms {
 			public static bool FitB1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -832,10 +852,10 @@ namespace Velbedex.Forms {
 			public static bool FitB2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -868,10 +888,10 @@ namespace Velbedex.Forms {
 			public static bool FitC1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -880,10 +900,10 @@ namespace Velbedex.Forms {
 			public static bool FitC2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -921,10 +941,10 @@ namespace Velbedex.Forms {
 			public static bool FitD1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -933,10 +953,10 @@ namespace Velbedex.Forms {
 			public static bool FitD2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -972,10 +992,10 @@ namespace Velbedex.Forms {
 			public static bool FitE1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -985,10 +1005,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Front] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1020,10 +1040,10 @@ namespace Velbedex.Forms {
 			public static bool FitF1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.East] == front) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Down] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1033,10 +1053,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.East] == right) {
+				if(m.Y == 0 && m.Z == 2 && m.X == 2 && cube[m][Face.Down] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1070,10 +1090,10 @@ namespace Velbedex.Forms {
 			public static bool FitG1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -1082,10 +1102,10 @@ namespace Velbedex.Forms {
 			public static bool FitG2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == front) {
 						return true;
 					}
 				}
@@ -1121,10 +1141,10 @@ namespace Velbedex.Forms {
 			public static bool FitH1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -1133,10 +1153,10 @@ namespace Velbedex.Forms {
 			public static bool FitH2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
+					if(m2.Z == 2 && m2.X == 2 && cube[m2][Face.Front] == right) {
 						return true;
 					}
 				}
@@ -1172,10 +1192,10 @@ namespace Velbedex.Forms {
 			public static bool FitI1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1185,10 +1205,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1215,10 +1235,10 @@ namespace Velbedex.Forms {
 			public static bool FitJ1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1228,10 +1248,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1266,10 +1286,10 @@ namespace Velbedex.Forms {
 			public static bool FitK1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1279,10 +1299,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1315,10 +1335,10 @@ namespace Velbedex.Forms {
 			public static bool FitL1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1328,10 +1348,10 @@ namespace Velbedex.Forms {
 
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1366,10 +1386,10 @@ namespace Velbedex.Forms {
 			public static bool FitM1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1379,10 +1399,10 @@ namespace Velbedex.Forms {
 
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1417,10 +1437,10 @@ namespace Velbedex.Forms {
 			public static bool FitN1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 2 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1430,10 +1450,10 @@ namespace Velbedex.Forms {
 				Cube.Parts parts = Cube.Parts.Corner;
 
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 2 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1466,12 +1486,12 @@ namespace Velbedex.Forms {
 			public static bool FitQ1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
 					// The Q through V cases accept an edge on the top layer away from the slot, at
 					// X == 0 or Z == 0. The corner is on top above the slot.
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1480,10 +1500,10 @@ namespace Velbedex.Forms {
 			public static bool FitQ2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1519,10 +1539,10 @@ namespace Velbedex.Forms {
 			public static bool FitR1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1531,10 +1551,10 @@ namespace Velbedex.Forms {
 			public static bool FitR2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1569,10 +1589,10 @@ namespace Velbedex.Forms {
 			public static bool FitS1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1581,10 +1601,10 @@ namespace Velbedex.Forms {
 			public static bool FitS2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1619,10 +1639,10 @@ namespace Velbedex.Forms {
 			public static bool FitT1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == right) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == right) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1631,10 +1651,10 @@ namespace Velbedex.Forms {
 			public static bool FitT2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == front) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == front) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1659,10 +1679,10 @@ namespace Velbedex.Forms {
 			public static bool FitU1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}
@@ -1671,10 +1691,10 @@ namespace Velbedex.Forms {
 			public static bool FitU2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1710,10 +1730,10 @@ namespace Velbedex.Forms {
 			public static bool FitV1(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.West] == front) {
+					if(m2.Y == 2 && m2.X == 0 && cube[m2][Face.Up] == front) {
 						return true;
 					}
 				}
@@ -1722,10 +1742,10 @@ namespace Velbedex.Forms {
 			public static bool FitV2(Cube cube, Seal down, Seal front, Seal right) {
 				Cube.Parts parts = Cube.Parts.Corner;
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
-				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.West] == down) {
+				if(m.Y == 2 && m.Z == 2 && m.X == 2 && cube[m][Face.Up] == down) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
-					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.West] == right) {
+					if(m2.Y == 2 && m2.Z == 0 && cube[m2][Face.Up] == right) {
 						return true;
 					}
 				}

@@ -6,6 +6,9 @@ namespace Velbedex.Data {
         Right,
         Back,
         Down,
-        Left
+        Left,
+        Top = Up,
+        Bottom = Down,
+        Rear = Back
     }
 }

@@ -10,6 +10,12 @@ namespace Velbedex.Data.Logic {
         First = 1,
         Second = 2,
         Third = 4,
-        All = First | Second | Third
+        All = First | Second | Third,
+        West = First,
+        Center = Second,
+        East = Third,
+        A = First,
+        B = Second,
+        C = Third
     }
 }

@@ -5,6 +5,11 @@ namespace Velbedex.Data.Logic {
     public enum Twist {
         Forward,
         Reverse,
-        Opposite
+        Opposite,
+        Base = Forward,
+        Up = Reverse,
+        Half = Opposite,
+        Clockwise = Forward,
+        CounterClockwise = Reverse
     }
 }

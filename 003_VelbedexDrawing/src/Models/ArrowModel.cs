@@ -38,8 +38,8 @@ namespace Velbedex.Drawing.Models
 		{
 			get
 			{
-				// ColorValue takes floats that usually lie in 0 to 1, so these integer channels
-				// sit far above that range and the alpha is 128.
+				// ColorValue maps these integer channels from 0..255 onto 0..1, so the alpha of
+				// 128 makes the arrow about half transparent.
 				int value1 = 32;
 				int value2 = 64;
 				int value3 = 192;
