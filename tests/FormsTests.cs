@@ -85,8 +85,9 @@ namespace Velbedex.Tests
                 float pan = scene.Camera.Pan.Value;
                 form.Render();
                 Assert.Equal(pan + 2, scene.Camera.Pan.Value);
-                // A random turn of no layers about X, Forward is the empty turn; another Render picks again.
-                for (int i = 0; i < 5 && !scene.IsRotating(); i++) form.Render();
+                // A random turn of no layers about X, Forward is the empty turn; a later Render picks again.
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!scene.IsRotating() && DateTime.Now < end) form.Render();
                 Assert.True(scene.IsRotating());
 
                 DrawingTests.Raise(scene, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 100, 100, 0));

@@ -676,9 +676,9 @@ namespace Velbedex.Forms {
 				
 				CubicIndex m = cube.Find(parts, down, front, right)[0];
 
-				// The corner is already in the slot's column. Only an edge stuck in one of the
-				// other three middle-layer slots is pulled out here. Each sequence leaves the
-				// slot's corner where it was.
+				// The corner is already in the slot's column. An edge stuck in one of the other
+				// three middle-layer slots is pulled out here, and an edge on the top layer is
+				// turned round. Each sequence leaves the slot's corner where it was.
 				if(m.Z == 2 && m.X == 2) {
 					Cube.Parts parts2 = Cube.Parts.Edge;
 					CubicIndex m2 = cube.Find(parts2, front, right)[0];
