@@ -40,13 +40,11 @@ namespace Microsoft.DirectX.Direct3D
         public ColorValue SpecularColor { get; set; }
         public ColorValue EmissiveColor { get; set; }
 
+        /// <summary>
+        /// Sets DiffuseColor from a System.Drawing.Color; the callers only set it.
+        /// </summary>
         public Color Diffuse
         {
-            get
-            {
-                ColorValue c = DiffuseColor;
-                return Color.FromArgb((int)Math.Round(c.Alpha * 255), (int)Math.Round(c.Red * 255), (int)Math.Round(c.Green * 255), (int)Math.Round(c.Blue * 255));
-            }
             set { DiffuseColor = new ColorValue(value.R, value.G, value.B, value.A); }
         }
     }
