@@ -64,7 +64,8 @@ namespace Velbedex.Tests
         }
 
         [Theory]
-        [InlineData(1, false)] // a K or L case comes up in F2L
+        [InlineData(1, false)] // a K case comes up in F2L
+        [InlineData(20, false)] // an L case comes up in F2L
         [InlineData(11, false)] // an edge is stuck at X == 0, Z == 0 beside the placed corner
         [InlineData(1, true)] // an edge waits on top over the placed corner
         [InlineData(0, true)] // outer turns only leave the White center on a side

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 using Velbedex.Forms.Forms;
@@ -19,10 +20,11 @@ namespace Velbedex.Forms
 
 				// 60FPSなら16.666666msごとに更新
 				float delta = 1000f / 60f;
-				float prev = Environment.TickCount;
+				Stopwatch watch = Stopwatch.StartNew();
+				double prev = 0;
 				while (form.Created)
 				{
-					float curr = Environment.TickCount;
+					double curr = watch.Elapsed.TotalMilliseconds;
 					if (curr >= prev)
 					{
 						form.Render();

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -46,10 +47,11 @@ namespace Velbedex.ScreenSaver
 
 				// 60FPSなら16.666666msごとに更新
 				float delta = 1000f / 60f;
-				float prev = Environment.TickCount;
+				Stopwatch watch = Stopwatch.StartNew();
+				double prev = 0;
 				while (form.Created)
 				{
-					float curr = Environment.TickCount;
+					double curr = watch.Elapsed.TotalMilliseconds;
 					// Frames are paced against a running target rather than the last frame time,
 					// so a late frame is caught up by rendering on following passes.
 					if (curr >= prev)

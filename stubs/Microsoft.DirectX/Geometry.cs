@@ -92,5 +92,9 @@ namespace Microsoft.DirectX.Direct3D
         {
             return 0;
         }
+
+        public void Dispose()
+        {
+        }
     }
 }

@@ -50,6 +50,10 @@ namespace Velbedex.Drawing.Graphics
 
         protected override void Dispose(bool disposing)
         {
+            if (font != null)
+            {
+                font.Dispose();
+            }
             if (!device.Disposed)
             {
                 device.Dispose();
@@ -86,6 +90,10 @@ namespace Velbedex.Drawing.Graphics
             device.RenderState.DestinationBlend = Blend.InvSourceAlpha;
             device.RenderState.AlphaBlendEnable = true;
 
+            if (font != null)
+            {
+                font.Dispose();
+            }
             font = new Microsoft.DirectX.Direct3D.Font(device, this.Font);
         }
 

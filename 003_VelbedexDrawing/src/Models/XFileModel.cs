@@ -17,10 +17,11 @@ namespace Velbedex.Drawing.Models
             // The mesh must be embedded in this library's assembly. A wrong name yields a null
             // stream, and loading then fails.
             Assembly asm = Assembly.GetExecutingAssembly();
-            Stream stream = asm.GetManifestResourceStream(resourceName);
-
-            // Xファイルを独自マテリアルの配列と共に読み込む
-            mesh = Mesh.FromStream(stream, MeshFlags.Managed, this.device, out materials);
+            using (Stream stream = asm.GetManifestResourceStream(resourceName))
+            {
+                // Xファイルを独自マテリアルの配列と共に読み込む
+                mesh = Mesh.FromStream(stream, MeshFlags.Managed, this.device, out materials);
+            }
 
             // データに法線が含まれていない場合は拡張して再生成
             if ((mesh.VertexFormat & VertexFormats.Normal) == 0)

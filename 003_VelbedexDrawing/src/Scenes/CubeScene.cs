@@ -541,7 +541,9 @@ namespace Velbedex.Drawing.Scenes
         /// during that time.
         /// </summary>
         public bool IsRotating() {
-            return (this.queue.Count > 0 || !this.currentRotation.IsEmpty);
+            lock (this.queue) {
+                return (this.queue.Count > 0 || !this.currentRotation.IsEmpty);
+            }
         }
 
         /// <summary>
@@ -615,7 +617,11 @@ namespace Velbedex.Drawing.Scenes
         protected override void RenderModels() {
             // A new twist starts only after the previous one ends, so twists never overlap.
             if ((this.queue.Count > 0) && this.currentRotation.IsEmpty) {
-                this.currentRotation = this.queue.Dequeue();
+                // The solver's worker polls IsRotating, so the twist leaves the queue and becomes
+                // current in one step.
+                lock (this.queue) {
+                    this.currentRotation = this.queue.Dequeue();
+                }
                 if (this.currentRotation.Twist == Twist.Opposite) {
                     // A half turn runs 180 degrees in 10-degree steps and a quarter turn 90 in
                     // 5-degree steps, so both take 18 frames before the finishing one.
