@@ -6,9 +6,6 @@ namespace Velbedex.Data {
         Right,
         Back,
         Down,
-        Left,
-        Top = Up,
-        Bottom = Down,
-        Rear = Back
+        Left
     }
 }

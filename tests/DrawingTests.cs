@@ -185,7 +185,7 @@ namespace Velbedex.Tests
             IntersectInfo info = scene.Intersect(point);
             Assert.Equal(new[] { 1, 1, 2 }, new[] { info.X, info.Y, info.Z });
             Assert.Equal(Face.Front, info.Hit);
-            Assert.Equal(Face.Top, info.Side);
+            Assert.Equal(Face.Up, info.Side);
             Rotation rotation = info.CreateRotation();
 
             var move = new MouseEventArgs(MouseButtons.None, 0, point.X, point.Y, 0);
@@ -211,8 +211,8 @@ namespace Velbedex.Tests
                 Assert.True(scene.Cube.Equals(expected));
             }
 
-            Assert.Throws<NotSupportedException>(() => new IntersectInfo(1, 1, 2, Face.Front, Face.Rear).CreateRotation());
-            Assert.Throws<NotSupportedException>(() => new IntersectInfo(1, 2, 1, Face.Top, Face.Top).CreateRotation());
+            Assert.Throws<NotSupportedException>(() => new IntersectInfo(1, 1, 2, Face.Front, Face.Back).CreateRotation());
+            Assert.Throws<NotSupportedException>(() => new IntersectInfo(1, 2, 1, Face.Up, Face.Up).CreateRotation());
         }
 
         [Fact]

@@ -13,9 +13,6 @@ namespace Velbedex.Data.Logic {
         All = First | Second | Third,
         West = First,
         Center = Second,
-        East = Third,
-        A = First,
-        B = Second,
-        C = Third
+        East = Third
     }
 }

@@ -8,8 +8,6 @@ namespace Velbedex.Data.Logic {
         Opposite,
         Base = Forward,
         Up = Reverse,
-        Half = Opposite,
-        Clockwise = Forward,
-        CounterClockwise = Reverse
+        Half = Opposite
     }
 }

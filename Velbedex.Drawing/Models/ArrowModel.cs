@@ -100,13 +100,13 @@ namespace Velbedex.Drawing.Models
 					mtxFrom = Matrix.Identity;
 					switch (to)
 					{
-						case Velbedex.Data.Face.Top:
+						case Velbedex.Data.Face.Up:
 							mtxTo = Matrix.Identity;
 							break;
 						case Velbedex.Data.Face.Right:
 							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(90));
 							break;
-						case Velbedex.Data.Face.Bottom:
+						case Velbedex.Data.Face.Down:
 							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(180));
 							break;
 						case Velbedex.Data.Face.Left:
@@ -116,19 +116,19 @@ namespace Velbedex.Drawing.Models
 							throw new NotImplementedException();
 					}
 					break;
-				case Velbedex.Data.Face.Rear:
-					// Rear reuses the Front spins after a half turn about Y, so each to-face keeps
+				case Velbedex.Data.Face.Back:
+					// Back reuses the Front spins after a half turn about Y, so each to-face keeps
 					// the same Z angle as on Front.
 					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(180));
 					switch (to)
 					{
-						case Velbedex.Data.Face.Top:
+						case Velbedex.Data.Face.Up:
 							mtxTo = Matrix.Identity;
 							break;
 						case Velbedex.Data.Face.Right:
 							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(90));
 							break;
-						case Velbedex.Data.Face.Bottom:
+						case Velbedex.Data.Face.Down:
 							mtxTo = Matrix.RotationZ(Geometry.DegreeToRadian(180));
 							break;
 						case Velbedex.Data.Face.Left:
@@ -138,13 +138,13 @@ namespace Velbedex.Drawing.Models
 							throw new NotImplementedException();
 					}
 					break;
-				case Velbedex.Data.Face.Top:
-					// For Top the zero spin points at Rear; Left, Front and Right follow at +90,
+				case Velbedex.Data.Face.Up:
+					// For Up the zero spin points at Back; Left, Front and Right follow at +90,
 					// 180 and -90 degrees about Y.
 					mtxFrom = Matrix.RotationX(Geometry.DegreeToRadian(90));
 					switch (to)
 					{
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							mtxTo = Matrix.Identity;
 							break;
 						case Velbedex.Data.Face.Left:
@@ -160,8 +160,8 @@ namespace Velbedex.Drawing.Models
 							throw new NotImplementedException();
 					}
 					break;
-				case Velbedex.Data.Face.Bottom:
-					// For Bottom the zero spin points at Front instead, since the -90 X turn flips
+				case Velbedex.Data.Face.Down:
+					// For Down the zero spin points at Front instead, since the -90 X turn flips
 					// which edge the arrow points to.
 					mtxFrom = Matrix.RotationX(Geometry.DegreeToRadian(-90));
 					switch (to)
@@ -172,7 +172,7 @@ namespace Velbedex.Drawing.Models
 						case Velbedex.Data.Face.Right:
 							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(90));
 							break;
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							mtxTo = Matrix.RotationY(Geometry.DegreeToRadian(180));
 							break;
 						case Velbedex.Data.Face.Left:
@@ -183,18 +183,18 @@ namespace Velbedex.Drawing.Models
 					}
 					break;
 				case Velbedex.Data.Face.Right:
-					// Right and Left share one table, each with zero spin pointing to Top and
+					// Right and Left share one table, each with zero spin pointing to Up and
 					// quarter turns about X.
 					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(90));
 					switch (to)
 					{
-						case Velbedex.Data.Face.Top:
+						case Velbedex.Data.Face.Up:
 							mtxTo = Matrix.Identity;
 							break;
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(90));
 							break;
-						case Velbedex.Data.Face.Bottom:
+						case Velbedex.Data.Face.Down:
 							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(180));
 							break;
 						case Velbedex.Data.Face.Front:
@@ -208,13 +208,13 @@ namespace Velbedex.Drawing.Models
 					mtxFrom = Matrix.RotationY(Geometry.DegreeToRadian(-90));
 					switch (to)
 					{
-						case Velbedex.Data.Face.Top:
+						case Velbedex.Data.Face.Up:
 							mtxTo = Matrix.Identity;
 							break;
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(90));
 							break;
-						case Velbedex.Data.Face.Bottom:
+						case Velbedex.Data.Face.Down:
 							mtxTo = Matrix.RotationX(Geometry.DegreeToRadian(180));
 							break;
 						case Velbedex.Data.Face.Front:

@@ -165,19 +165,19 @@ namespace Velbedex.Drawing.Scenes
                                 // Each quadrant places its arrow on the corner block of that layer
                                 // that faces the matching pair of faces.
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, x, length - 1, length - 1);
-                                this.DrawArrow(m1, Face.Top, Face.Front, plus, opposite);
+                                this.DrawArrow(m1, Face.Up, Face.Front, plus, opposite);
                             }
                             if (quad2) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, x, 0, length - 1);
-                                this.DrawArrow(m1, Face.Front, Face.Bottom, plus, opposite);
+                                this.DrawArrow(m1, Face.Front, Face.Down, plus, opposite);
                             }
                             if (quad3) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, x, 0, 0);
-                                this.DrawArrow(m1, Face.Bottom, Face.Back, plus, opposite);
+                                this.DrawArrow(m1, Face.Down, Face.Back, plus, opposite);
                             }
                             if (quad4) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, x, length - 1, 0);
-                                this.DrawArrow(m1, Face.Back, Face.Top, plus, opposite);
+                                this.DrawArrow(m1, Face.Back, Face.Up, plus, opposite);
                             }
                         }
                     }
@@ -209,19 +209,19 @@ namespace Velbedex.Drawing.Scenes
                         if ((((int)r.Layers >> z) & 1) != 0) {
                             if (quad1) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, length - 1, length - 1, z);
-                                this.DrawArrow(m1, Face.Right, Face.Top, plus, opposite);
+                                this.DrawArrow(m1, Face.Right, Face.Up, plus, opposite);
                             }
                             if (quad2) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, 0, length - 1, z);
-                                this.DrawArrow(m1, Face.Top, Face.Left, plus, opposite);
+                                this.DrawArrow(m1, Face.Up, Face.Left, plus, opposite);
                             }
                             if (quad3) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, 0, 0, z);
-                                this.DrawArrow(m1, Face.Left, Face.Bottom, plus, opposite);
+                                this.DrawArrow(m1, Face.Left, Face.Down, plus, opposite);
                             }
                             if (quad4) {
                                 Matrix m1 = single ? scale : Space.GetMatrix(length, length - 1, 0, z);
-                                this.DrawArrow(m1, Face.Bottom, Face.Right, plus, opposite);
+                                this.DrawArrow(m1, Face.Down, Face.Right, plus, opposite);
                             }
                         }
                     }
@@ -322,7 +322,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px + offset, py + offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Front, Face.Top);
+                            return new IntersectInfo(x, y, z, Face.Front, Face.Up);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz - offset);
@@ -332,7 +332,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px - offset, py - offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Front, Face.Bottom);
+                            return new IntersectInfo(x, y, z, Face.Front, Face.Down);
                         }
                     }
                 }
@@ -355,7 +355,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px + offset, py + offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Back, Face.Top);
+                            return new IntersectInfo(x, y, z, Face.Back, Face.Up);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz + offset);
@@ -365,7 +365,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px - offset, py - offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Back, Face.Bottom);
+                            return new IntersectInfo(x, y, z, Face.Back, Face.Down);
                         }
                     }
                 }
@@ -383,22 +383,22 @@ namespace Velbedex.Drawing.Scenes
                         var v2 = new Vector3(px - offset, py + offset, pz - offset);
                         var v3 = new Vector3(px - offset, py + offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Top, Face.Left);
+                            return new IntersectInfo(x, y, z, Face.Up, Face.Left);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py + offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Top, Face.Back);
+                            return new IntersectInfo(x, y, z, Face.Up, Face.Back);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py + offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Top, Face.Right);
+                            return new IntersectInfo(x, y, z, Face.Up, Face.Right);
                         }
                         v2 = v3;
                         v3 = new Vector3(px - offset, py + offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Top, Face.Front);
+                            return new IntersectInfo(x, y, z, Face.Up, Face.Front);
                         }
                     }
                 }
@@ -415,22 +415,22 @@ namespace Velbedex.Drawing.Scenes
                         var v2 = new Vector3(px - offset, py - offset, pz - offset);
                         var v3 = new Vector3(px - offset, py - offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Bottom, Face.Left);
+                            return new IntersectInfo(x, y, z, Face.Down, Face.Left);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Bottom, Face.Back);
+                            return new IntersectInfo(x, y, z, Face.Down, Face.Back);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Bottom, Face.Right);
+                            return new IntersectInfo(x, y, z, Face.Down, Face.Right);
                         }
                         v2 = v3;
                         v3 = new Vector3(px - offset, py - offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Bottom, Face.Front);
+                            return new IntersectInfo(x, y, z, Face.Down, Face.Front);
                         }
                     }
                 }
@@ -453,7 +453,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px + offset, py + offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Right, Face.Top);
+                            return new IntersectInfo(x, y, z, Face.Right, Face.Up);
                         }
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz + offset);
@@ -463,7 +463,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px + offset, py - offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Right, Face.Bottom);
+                            return new IntersectInfo(x, y, z, Face.Right, Face.Down);
                         }
                     }
                 }
@@ -485,7 +485,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px - offset, py + offset, pz + offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Left, Face.Top);
+                            return new IntersectInfo(x, y, z, Face.Left, Face.Up);
                         }
                         v2 = v3;
                         v3 = new Vector3(px - offset, py - offset, pz + offset);
@@ -495,7 +495,7 @@ namespace Velbedex.Drawing.Scenes
                         v2 = v3;
                         v3 = new Vector3(px - offset, py - offset, pz - offset);
                         if (this.Intersect(pt.X, pt.Y, v1, v2, v3)) {
-                            return new IntersectInfo(x, y, z, Face.Left, Face.Bottom);
+                            return new IntersectInfo(x, y, z, Face.Left, Face.Down);
                         }
                     }
                 }

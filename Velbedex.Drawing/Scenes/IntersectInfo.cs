@@ -89,17 +89,17 @@ namespace Velbedex.Drawing.Scenes
 			switch (hit)
 			{
 				case Velbedex.Data.Face.Front:
-				case Velbedex.Data.Face.Rear:
+				case Velbedex.Data.Face.Back:
 					a = this.hit == Velbedex.Data.Face.Front;
 					switch (side)
 					{
-						case Velbedex.Data.Face.Top:
-						case Velbedex.Data.Face.Bottom:
-							b = this.side == Velbedex.Data.Face.Top;
+						case Velbedex.Data.Face.Up:
+						case Velbedex.Data.Face.Down:
+							b = this.side == Velbedex.Data.Face.Up;
 							axis = Velbedex.Data.Logic.Axis.X;
-							// Twist flips whenever exactly one of the pair flips: Front toward Top
-							// and Rear toward Bottom twist the same way.
-							twist = a ^ b ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							// Twist flips whenever exactly one of the pair flips: Front toward Up
+							// and Back toward Down twist the same way.
+							twist = a ^ b ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							// Turning about X picks the layer by the block's x coordinate; each
 							// case below likewise uses the coordinate along its axis.
 							layer = this.GetLayer(this.x);
@@ -108,7 +108,7 @@ namespace Velbedex.Drawing.Scenes
 						case Velbedex.Data.Face.Left:
 							c = side == Velbedex.Data.Face.Right;
 							axis = Velbedex.Data.Logic.Axis.Y;
-							twist = a ^ c ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							twist = a ^ c ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.y);
 							break;
 						default:
@@ -117,20 +117,20 @@ namespace Velbedex.Drawing.Scenes
 							throw new NotSupportedException();
 					}
 					break;
-				case Velbedex.Data.Face.Top:
-				case Velbedex.Data.Face.Bottom:
+				case Velbedex.Data.Face.Up:
+				case Velbedex.Data.Face.Down:
 					switch (side)
 					{
 						case Velbedex.Data.Face.Right:
 						case Velbedex.Data.Face.Left:
 							axis = Velbedex.Data.Logic.Axis.Z;
-							twist = this.hit == Velbedex.Data.Face.Top ^ this.side == Velbedex.Data.Face.Left ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							twist = this.hit == Velbedex.Data.Face.Up ^ this.side == Velbedex.Data.Face.Left ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.z);
 							break;
 						case Velbedex.Data.Face.Front:
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							axis = Velbedex.Data.Logic.Axis.X;
-							twist = this.hit == Velbedex.Data.Face.Top ^ this.side == Velbedex.Data.Face.Rear ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							twist = this.hit == Velbedex.Data.Face.Up ^ this.side == Velbedex.Data.Face.Back ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.x);
 							break;
 						default:
@@ -142,15 +142,15 @@ namespace Velbedex.Drawing.Scenes
 					switch (this.side)
 					{
 						case Velbedex.Data.Face.Front:
-						case Velbedex.Data.Face.Rear:
+						case Velbedex.Data.Face.Back:
 							axis = Velbedex.Data.Logic.Axis.Y;
-							twist = this.hit == Velbedex.Data.Face.Right ^ this.side == Velbedex.Data.Face.Rear ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							twist = this.hit == Velbedex.Data.Face.Right ^ this.side == Velbedex.Data.Face.Back ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.y);
 							break;
-						case Velbedex.Data.Face.Top:
-						case Velbedex.Data.Face.Bottom:
+						case Velbedex.Data.Face.Up:
+						case Velbedex.Data.Face.Down:
 							axis = Velbedex.Data.Logic.Axis.Z;
-							twist = this.hit == Velbedex.Data.Face.Left ^ this.side == Velbedex.Data.Face.Bottom ? Velbedex.Data.Logic.Twist.Clockwise : Velbedex.Data.Logic.Twist.CounterClockwise;
+							twist = this.hit == Velbedex.Data.Face.Left ^ this.side == Velbedex.Data.Face.Down ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.z);
 							break;
 						default:

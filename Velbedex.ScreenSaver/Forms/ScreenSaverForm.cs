@@ -72,9 +72,9 @@ namespace Velbedex.ScreenSaver.Forms
 				Layers layers = Layers.None;
 				// Each of the three layer flags is chosen independently, so the turn may include
 				// none, some or all layers.
-				if (random.Next(2) == 0) layers |= Layers.A;
-				if (random.Next(2) == 0) layers |= Layers.B;
-				if (random.Next(2) == 0) layers |= Layers.C;
+				if (random.Next(2) == 0) layers |= Layers.First;
+				if (random.Next(2) == 0) layers |= Layers.Second;
+				if (random.Next(2) == 0) layers |= Layers.Third;
 				Rotation rotation = new Rotation(axis, twist, layers);
 				cubeScene1.Rotate(rotation, false);
 			}
