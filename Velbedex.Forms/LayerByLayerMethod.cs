@@ -64,7 +64,7 @@ namespace Velbedex.Forms {
 			return null;
 		}
 
-		#region C
+		#region Cross
 		/// <summary>
 		/// Builds the white cross on the top layer (Y == 2) one small batch per call. The
 		/// White-Orange, White-Green, White-Red and White-Yellow edges are handled in that fixed
@@ -398,20 +398,20 @@ namespace Velbedex.Forms {
 				if(cube[1, 2, 0][Face.Up] != face) return false;
 				if(cube[0, 2, 1][Face.Up] != face) return false;
 
-				Seal ue = cube[1, 2, 2][Face.Front];
-				Seal tima = cube[2, 2, 1][Face.Right];
-				Seal sita = cube[1, 2, 0][Face.Back];
-				Seal minami = cube[0, 2, 1][Face.Left];
+				Seal front = cube[1, 2, 2][Face.Front];
+				Seal right = cube[2, 2, 1][Face.Right];
+				Seal back = cube[1, 2, 0][Face.Back];
+				Seal left = cube[0, 2, 1][Face.Left];
 
 				// If a color is not among the centers, IndexOf gives -1 and the increment makes p
 				// 0.
-				int p = Array.IndexOf(colors, ue);
+				int p = Array.IndexOf(colors, front);
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, tima) != p) return false;
+				if(Array.IndexOf(colors, right) != p) return false;
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, sita) != p) return false;
+				if(Array.IndexOf(colors, back) != p) return false;
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, minami) != p) return false;
+				if(Array.IndexOf(colors, left) != p) return false;
 				return true;
 			}
 		}
@@ -419,7 +419,7 @@ namespace Velbedex.Forms {
 
 		#endregion
 
-		#region C2
+		#region Cross2
 		/// <summary>
 		/// Checks that the cross now lies on the bottom layer (Y == 0, read through the Down
 		/// sticker). If it does not, the cube is flipped. If it does, the middle Y layer is turned
@@ -472,18 +472,18 @@ namespace Velbedex.Forms {
 				if(cube[0, 0, 1][Face.Down] != down) return false;
 
 				// 十字が成立して前提とする。
-				Seal ue = cube[1, 0, 2][Face.Front];
-				Seal tima = cube[2, 0, 1][Face.Right];
-				Seal sita = cube[1, 0, 0][Face.Back];
-				Seal minami = cube[0, 0, 1][Face.Left];
+				Seal front = cube[1, 0, 2][Face.Front];
+				Seal right = cube[2, 0, 1][Face.Right];
+				Seal back = cube[1, 0, 0][Face.Back];
+				Seal left = cube[0, 0, 1][Face.Left];
 
-				int p = Array.IndexOf(colors, ue);
+				int p = Array.IndexOf(colors, front);
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, tima) != p) return false;
+				if(Array.IndexOf(colors, right) != p) return false;
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, sita) != p) return false;
+				if(Array.IndexOf(colors, back) != p) return false;
 				if(++p >= 4) p = 0;
-				if(Array.IndexOf(colors, minami) != p) return false;
+				if(Array.IndexOf(colors, left) != p) return false;
 				return true;
 			}
 
@@ -507,7 +507,7 @@ namespace Velbedex.Forms {
 		}
 		#endregion
 
-		#region F
+		#region F2L
 		/// <summary>
 		/// Fills the four first-two-layer slots one at a time. The working slot is always the
 		/// front-right column at X == 2, Z == 2. Pairing turns the whole cube so that each slot
@@ -1778,7 +1778,7 @@ namespace Velbedex.Forms {
 		}
 		#endregion
 
-		#region O
+		#region OLL
 		/// <summary>
 		/// This stage has no algorithm yet. Returning null makes Execute pass straight on to the
 		/// next stage.
@@ -1790,7 +1790,7 @@ namespace Velbedex.Forms {
 		}
 		#endregion
 
-		#region P
+		#region PLL
 		/// <summary>
 		/// This stage has no algorithm yet. Returning null lets step reach 5, after which Execute
 		/// always returns null.

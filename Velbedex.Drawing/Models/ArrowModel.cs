@@ -40,17 +40,17 @@ namespace Velbedex.Drawing.Models
 			{
 				// ColorValue maps these integer channels from 0..255 onto 0..1, so the alpha of
 				// 128 makes the arrow about half transparent.
-				int value1 = 32;
-				int value2 = 64;
-				int value3 = 192;
-				int value4 = 128;
+				int red = 32;
+				int green = 64;
+				int blue = 192;
+				int alpha = 128;
 
 				return new Material()
 				{
-					AmbientColor = new ColorValue(value1, value2, value3, value4),
-					DiffuseColor = new ColorValue(value1, value2, value3, value4),
-					SpecularColor = new ColorValue(value1, value2, value3, value4),
-					EmissiveColor = new ColorValue(value1, value2, value3, value4),
+					AmbientColor = new ColorValue(red, green, blue, alpha),
+					DiffuseColor = new ColorValue(red, green, blue, alpha),
+					SpecularColor = new ColorValue(red, green, blue, alpha),
+					EmissiveColor = new ColorValue(red, green, blue, alpha),
 				};
 			}
 		}
@@ -59,17 +59,17 @@ namespace Velbedex.Drawing.Models
 		{
 			get
 			{
-				int value1 = 192;
-				int value2 = 32;
-				int value3 = 64;
-				int value4 = 128;
+				int red = 192;
+				int green = 32;
+				int blue = 64;
+				int alpha = 128;
 
 				return new Material()
 				{
-					AmbientColor = new ColorValue(value1, value2, value3, value4),
-					DiffuseColor = new ColorValue(value1, value2, value3, value4),
-					SpecularColor = new ColorValue(value1, value2, value3, value4),
-					EmissiveColor = new ColorValue(value1, value2, value3, value4),
+					AmbientColor = new ColorValue(red, green, blue, alpha),
+					DiffuseColor = new ColorValue(red, green, blue, alpha),
+					SpecularColor = new ColorValue(red, green, blue, alpha),
+					EmissiveColor = new ColorValue(red, green, blue, alpha),
 				};
 			}
 		}

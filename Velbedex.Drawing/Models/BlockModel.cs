@@ -18,11 +18,11 @@ namespace Velbedex.Drawing.Models
 			material = new Material();
 
 			// Full opacity for every colour channel.
-			int value4 = 255;
+			int alpha = 255;
 
-			material.AmbientColor = new ColorValue(32, 32, 32, value4);
-			material.DiffuseColor = new ColorValue(64, 64, 64, value4);
-			material.SpecularColor = new ColorValue(32, 32, 32, value4);
+			material.AmbientColor = new ColorValue(32, 32, 32, alpha);
+			material.DiffuseColor = new ColorValue(64, 64, 64, alpha);
+			material.SpecularColor = new ColorValue(32, 32, 32, alpha);
 		}
 
 		protected override string GetResourceName()

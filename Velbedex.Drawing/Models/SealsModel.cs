@@ -28,11 +28,11 @@ namespace Velbedex.Drawing.Models
 		{
 			// Ambient stays a fixed light grey, so only diffuse carries the sticker colour.
 			Color color = this.GetColor(index);
-			int value4 = 255;
+			int alpha = 255;
 			return new Material()
 			{
-				AmbientColor = new ColorValue(192, 192, 192, value4),
-				DiffuseColor = new ColorValue(color.R, color.G, color.B, value4),
+				AmbientColor = new ColorValue(192, 192, 192, alpha),
+				DiffuseColor = new ColorValue(color.R, color.G, color.B, alpha),
 			};
 		}
 

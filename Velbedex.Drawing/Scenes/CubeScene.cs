@@ -528,8 +528,8 @@ namespace Velbedex.Drawing.Scenes
         /// </summary>
         private Rotation currentRotation;
 
-        private float deg1;
-        private float deg2;
+        private float remaining;
+        private float step;
         private bool rev;
 
         #endregion
@@ -625,8 +625,8 @@ namespace Velbedex.Drawing.Scenes
                 if (this.currentRotation.Twist == Twist.Opposite) {
                     // A half turn runs 180 degrees in 10-degree steps and a quarter turn 90 in
                     // 5-degree steps, so both take 18 frames before the finishing one.
-                    this.deg1 = 180;
-                    this.deg2 = 10;
+                    this.remaining = 180;
+                    this.step = 10;
 
                     Random rand = new Random();
                     // A half turn ends the same either way, so its animated direction is picked at
@@ -634,23 +634,23 @@ namespace Velbedex.Drawing.Scenes
                     this.rev = (rand.NextDouble() > 0.5);
                 }
                 else {
-                    this.deg1 = 90;
-                    this.deg2 = 5;
+                    this.remaining = 90;
+                    this.step = 5;
 
                     this.rev = (this.currentRotation.Twist == Twist.Reverse);
                 }
             }
 
             if (!this.currentRotation.IsEmpty) {
-                this.deg1 -= this.deg2;
-                float deg3 = this.deg2;
+                this.remaining -= this.step;
+                float angle = this.step;
                 if (this.rev) {
-                    deg3 *= -1;
+                    angle *= -1;
                 }
                 // The frame after the last step commits the twist to the cube and the Space
                 // instead of drawing it again, so the incremental matrices are replaced by the
                 // final arrangement.
-                if (this.deg1 < 0) {
+                if (this.remaining < 0) {
                     this.cube.Rotate(currentRotation);
                     this.space.Rotate(currentRotation);
 
@@ -666,19 +666,19 @@ namespace Velbedex.Drawing.Scenes
                         case Velbedex.Data.Logic.Axis.X:
                             // X and Y use the negated angle and Z does not, which matches the
                             // Space's flipped z axis.
-                            m = Matrix.RotationX(Geometry.DegreeToRadian(-deg3));
+                            m = Matrix.RotationX(Geometry.DegreeToRadian(-angle));
                             break;
                         case Velbedex.Data.Logic.Axis.Y:
-                            m = Matrix.RotationY(Geometry.DegreeToRadian(-deg3));
+                            m = Matrix.RotationY(Geometry.DegreeToRadian(-angle));
                             break;
                         case Velbedex.Data.Logic.Axis.Z:
-                            m = Matrix.RotationZ(Geometry.DegreeToRadian(deg3));
+                            m = Matrix.RotationZ(Geometry.DegreeToRadian(angle));
                             break;
                     }
 
                     // The step is multiplied into each affected unit, so the partial turns add up
                     // frame by frame.
-                    this.space.Kakeru(this.currentRotation, m);
+                    this.space.Multiply(this.currentRotation, m);
                 }
             }
 

@@ -83,32 +83,32 @@ namespace Velbedex.Drawing.Scenes
 			Velbedex.Data.Logic.Twist twist;
 			// Starts at zero, but every case either sets a layer or throws.
 			Velbedex.Data.Logic.Layers layer = (Velbedex.Data.Logic.Layers)0;
-			bool a;
-			bool b;
-			bool c;
+			bool hitFront;
+			bool sideUp;
+			bool sideRight;
 			switch (hit)
 			{
 				case Velbedex.Data.Face.Front:
 				case Velbedex.Data.Face.Back:
-					a = this.hit == Velbedex.Data.Face.Front;
+					hitFront = this.hit == Velbedex.Data.Face.Front;
 					switch (side)
 					{
 						case Velbedex.Data.Face.Up:
 						case Velbedex.Data.Face.Down:
-							b = this.side == Velbedex.Data.Face.Up;
+							sideUp = this.side == Velbedex.Data.Face.Up;
 							axis = Velbedex.Data.Logic.Axis.X;
 							// Twist flips whenever exactly one of the pair flips: Front toward Up
 							// and Back toward Down twist the same way.
-							twist = a ^ b ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
+							twist = hitFront ^ sideUp ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							// Turning about X picks the layer by the block's x coordinate; each
 							// case below likewise uses the coordinate along its axis.
 							layer = this.GetLayer(this.x);
 							break;
 						case Velbedex.Data.Face.Right:
 						case Velbedex.Data.Face.Left:
-							c = side == Velbedex.Data.Face.Right;
+							sideRight = side == Velbedex.Data.Face.Right;
 							axis = Velbedex.Data.Logic.Axis.Y;
-							twist = a ^ c ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
+							twist = hitFront ^ sideRight ? Velbedex.Data.Logic.Twist.Forward : Velbedex.Data.Logic.Twist.Reverse;
 							layer = this.GetLayer(this.y);
 							break;
 						default:

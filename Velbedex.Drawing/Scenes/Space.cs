@@ -67,9 +67,9 @@ namespace Velbedex.Drawing.Scenes
         /// Multiplies the given matrix into every unit that the rotation selects, leaving the index
         /// layout unchanged until Rotate.
         /// </summary>
-        public void Kakeru(Rotation args, Matrix m) {
-            var ee = this.units.Find(args);
-            foreach (Unit u in ee) {
+        public void Multiply(Rotation args, Matrix m) {
+            var selected = this.units.Find(args);
+            foreach (Unit u in selected) {
                 u.Matrix *= m;
             }
         }

@@ -15,7 +15,7 @@ namespace Velbedex.ScreenSaver.Forms
 
 			// フォームイベント等
 			// ロード
-			Load += (e, i) =>
+			Load += (sender, e) =>
 			{
 				cubeScene1.BackColor = System.Drawing.Color.Black;
 				cubeScene1.Camera.Distance = 10;
@@ -27,14 +27,14 @@ namespace Velbedex.ScreenSaver.Forms
 			};
 
 			// クローズ
-			FormClosed += (e, i) =>
+			FormClosed += (sender, e) =>
 			{
 				// カーソル表示
 				Cursor.Show();
 			};
 
 			// キー押下
-			cubeScene1.KeyDown += (e, i) =>
+			cubeScene1.KeyDown += (sender, e) =>
 			{
 				Close();
 			};
