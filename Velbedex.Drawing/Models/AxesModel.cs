@@ -90,7 +90,7 @@ namespace Velbedex.Drawing.Models
 				axis.DrawSubset(0);
 				// Moves the cone by half the shaft length (-0.9 on local Z) so it sits at one end
 				// of the shaft before the axis turn.
-				device.SetTransform(TransformType.World, Matrix.Translation(0, 0, -1 * axisLength / 2) * mtx);
+				device.SetTransform(TransformType.World, Matrix.Translation(0, 0, -axisLength / 2) * mtx);
 				hat.DrawSubset(0);
 			}
 		}

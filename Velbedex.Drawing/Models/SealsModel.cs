@@ -57,8 +57,8 @@ namespace Velbedex.Drawing.Models
 		{
 			Data.Face face = (Data.Face)index;
 			Data.Seal seal = this.drawingElement[face];
-			// A zero seal means no sticker on that face, so its subset is skipped.
-			if (seal == 0)
+			// None means no sticker on that face, so its subset is skipped.
+			if (seal == Data.Seal.None)
 			{
 				return false;
 			}

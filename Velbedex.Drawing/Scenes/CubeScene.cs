@@ -851,8 +851,6 @@ namespace Velbedex.Drawing.Scenes
                     r.Twist = Twist.Opposite;
                 }
 
-                Matrix scale = Space.GetMatrix(this.cube.Size, this.info.X, this.info.Y, this.info.Z);
-
                 this.DrawArrow(r);
             }
         }

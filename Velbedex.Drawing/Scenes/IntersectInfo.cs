@@ -81,8 +81,8 @@ namespace Velbedex.Drawing.Scenes
 		{
 			Velbedex.Data.Logic.Axis axis;
 			Velbedex.Data.Logic.Twist twist;
-			// Starts at zero, but every case either sets a layer or throws.
-			Velbedex.Data.Logic.Layers layer = (Velbedex.Data.Logic.Layers)0;
+			// Starts at None, but every case either sets a layer or throws.
+			Velbedex.Data.Logic.Layers layer = Velbedex.Data.Logic.Layers.None;
 			bool hitFront;
 			bool sideUp;
 			bool sideRight;

@@ -53,7 +53,7 @@ namespace Velbedex.ScreenSaver.Forms
 				}
 
 				// 移動距離が閾値を超えた場合は終了
-				if ((int)Math.Abs(e.X - mouse.X) > 10 || (int)Math.Abs(e.Y - mouse.Y) > 10)
+				if (Math.Abs(e.X - mouse.X) > 10 || Math.Abs(e.Y - mouse.Y) > 10)
 				{
 					Close();
 				}
