@@ -112,12 +112,12 @@ namespace Velbedex.Data {
         public class Element : ICloneable, IEquatable<Element> {
             private Seal front, up, right, back, down, left;
 
-            public Element(Seal front, Seal top, Seal right, Seal back, Seal bottom, Seal left) {
+            public Element(Seal front, Seal up, Seal right, Seal back, Seal down, Seal left) {
                 this.front = front;
-                this.up = top;
+                this.up = up;
                 this.right = right;
                 this.back = back;
-                this.down = bottom;
+                this.down = down;
                 this.left = left;
             }
 
@@ -164,9 +164,9 @@ namespace Velbedex.Data {
             }
 
             private void Swap(Face face1, Face face2) {
-                Seal head = this[face1];
+                Seal temp = this[face1];
                 this[face1] = this[face2];
-                this[face2] = head;
+                this[face2] = temp;
             }
 
             /// <summary>
