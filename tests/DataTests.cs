@@ -108,7 +108,6 @@ namespace Velbedex.Tests
             TypeConverter faces = TypeDescriptor.GetConverter(typeof(Face));
             Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, new[] { Face.Front, Face.Up, Face.Right, Face.Back, Face.Down, Face.Left }
                 .Select(f => (int)faces.ConvertTo(f, typeof(int))));
-            Assert.Equal(faces.ConvertTo(Face.Up, typeof(int)), faces.ConvertTo(Face.Up, typeof(int)));
 
             TypeConverter layers = TypeDescriptor.GetConverter(typeof(Layers));
             Assert.Equal(new[] { 0, 2 }, (int[])layers.ConvertTo(Layers.First | Layers.Third, typeof(int[])));
